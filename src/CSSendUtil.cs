@@ -51,9 +51,9 @@ public class CSSendUtil
         // Token = uppercase MD5 of (device id + type + salt). The server has to rebuild it in this
         // exact order and case.
         sendInfo.token= MyUtility.md5(deviceId + type + slot).ToUpper();
-        string josnStr = LitJson.JsonMapper.ToJson(sendInfo, true);
+        string josnStr = LitJson.JsonMapper.ToJson(sendInfo);
         Debug.Log("SendInfo josnStr:"+ josnStr);
-        MyHttpClient.Post(URL, josnStr, delegate (string ret, string result) {
+        MyHttpClient.Post(Config.GetConfig("cpaUrl", URL), josnStr, delegate (string ret, string result) {
             // The callback is treated as a success when the first argument is empty. Any other
             // value skips parsing, so failures are silent here.
             if (ret.Equals(""))

@@ -141,6 +141,8 @@ public class UIPanelSignLocal : MonoBehaviour
 
     bool NeedClean()
     {
+        today = DateTime.Now;
+        signData = DateTime.Parse(GetSignData());
         // The tick counts are wrapped as TimeSpans so the gap can be taken in whole days.
         // Duration() makes the order of the two dates irrelevant.
         System.TimeSpan day2 = new System.TimeSpan(today.Ticks);

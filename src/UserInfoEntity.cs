@@ -44,7 +44,7 @@ public class UserInfoEntity
     {
         // Serialize the whole profile, token included, so a later LoadFromLocal restores it in
         // full.
-        String json = JsonMapper.ToJson(this, true);
+        String json = JsonMapper.ToJson(this);
         Debug.Log("Info:" + userId);
         PlayerPrefs.SetString("USER_INFO_ENTITY", json);
         // USER_ID and TOKEN are stored separately as well, so they can be read without parsing the

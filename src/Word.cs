@@ -1,0 +1,7 @@
+/// <summary>
+/// 成语
+/// </summary>
+public class Word
+{
+    public string word;
+}

@@ -1,0 +1,48 @@
+// Stand-in for the AnyThink (TopOn) ad SDK wrapper (ad networks are not rebuilt): logs what it would
+// show; a reward video is ready only after LoadRewardAd, and showing it uses it up.
+public class AnyThinkCom : AdNetworkStandIn
+{
+    static AnyThinkCom instance;
+    bool rewardLoaded;
+
+    public static AnyThinkCom GetInstance()
+    {
+        if (instance == null)
+        {
+            instance = new AnyThinkCom();
+        }
+        return instance;
+    }
+
+    public void LoadBannerAd()
+    {
+        Show("banner");
+    }
+
+    public void removeBannerAd()
+    {
+        Show("banner removed");
+    }
+
+    public void LoadFullAd()
+    {
+        Show("full-screen video");
+    }
+
+    public bool isReady()
+    {
+        return rewardLoaded;
+    }
+
+    public void LoadRewardAd()
+    {
+        rewardLoaded = true;
+        Show("reward video loaded");
+    }
+
+    public void ShowRewardVideo()
+    {
+        rewardLoaded = false;
+        PlayRewardVideo("");
+    }
+}

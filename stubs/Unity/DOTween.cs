@@ -1,0 +1,4 @@
+// Stand-in for DOTween's DG.Tweening (not on these machines): the scripts only name the namespace.
+namespace DG.Tweening
+{
+}

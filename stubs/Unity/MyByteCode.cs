@@ -1,0 +1,34 @@
+// Stand-in for the MyByteCode (CSJ) ad SDK wrapper (ad networks are not rebuilt): logs what it would show.
+public class MyByteCode : AdNetworkStandIn
+{
+    static MyByteCode instance;
+
+    public static MyByteCode GetInstance()
+    {
+        if (instance == null)
+        {
+            instance = new MyByteCode();
+        }
+        return instance;
+    }
+
+    public void LoadBannerExpress(string codeId, string width, string height)
+    {
+        Show("banner " + codeId + " " + width + "x" + height);
+    }
+
+    public void HideBannerExpress()
+    {
+        Show("banner hidden");
+    }
+
+    public void LoadFullScreenVideoAd(string codeId)
+    {
+        Show("full-screen video " + codeId);
+    }
+
+    public void LoadRewardAd(string codeId)
+    {
+        PlayRewardVideo(codeId);
+    }
+}

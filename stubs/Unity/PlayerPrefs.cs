@@ -1,0 +1,48 @@
+// Stand-in for UnityEngine.PlayerPrefs (the Unity engine is not on these machines): saved data,
+// kept in memory for the run.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public static bool HasKey(string key)
+        {
+            return values.ContainsKey(key);
+        }
+
+        public static int GetInt(string key, int defaultValue = 0)
+        {
+            object value;
+            return values.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
+        }
+
+        public static void SetInt(string key, int value)
+        {
+            values[key] = value;
+        }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            object value;
+            return values.TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            values[key] = value;
+        }
+
+        public static void DeleteKey(string key)
+        {
+            values.Remove(key);
+        }
+
+        public static void DeleteAll()
+        {
+            values.Clear();
+        }
+    }
+}
