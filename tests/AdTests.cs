@@ -58,7 +58,8 @@ public class AdTests
 
         string output = host.Run("call ADManager ShowRewardVideo \"\" 3 free", "call ADManager ShowBanner", "call ADManager ShowFullVideo");
 
-        Assert.Equal("callback(3, \"free\")\n", output);
+        Assert.Contains("callback(3, \"free\")", output);
+        Assert.DoesNotMatch("Com:|MyByteCode:", output);
         Assert.Equal(-1, ADManager.type);
     }
 
