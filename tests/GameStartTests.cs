@@ -1,29 +1,12 @@
 using System;
-using com.ootii.Messages;
 using UnityEngine;
 using Xunit;
 
 public class GameStartTests
 {
-    static bool initOk;
-
-    static void OnInitOk(IMessage message)
-    {
-        initOk = true;
-    }
-
     static string StartAndWaitForInitOk(string edits)
     {
-        initOk = false;
-        MessageDispatcher.RemoveListener(Events.INIT_OK, OnInitOk);
-        MessageDispatcher.AddListener(Events.INIT_OK, OnInitOk);
-        string output = TestGame.Capture(() =>
-        {
-            TestGame.Start(edits);
-            TestGame.WaitFor(() => initOk);
-        });
-        MessageDispatcher.RemoveListener(Events.INIT_OK, OnInitOk);
-        return output;
+        return TestGame.Capture(() => TestGame.Start(edits));
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using com.ootii.Messages;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -15,10 +16,11 @@ public static class TestGame
 {
     static RewardServer server;
     static StringWriter captured;
+    static bool initOk;
     static string configFile = Path.Combine(AppContext.BaseDirectory, "Resources", "config.json");
 
     /// <summary>
-    /// A fresh scene with no saved data; edits (a JSON object) change the settings file for this start.
+    /// A fresh scene with no saved data, once started; edits (a JSON object) change the settings file for this start.
     /// </summary>
     public static Host Start(string edits = null)
     {
@@ -48,8 +50,17 @@ public static class TestGame
         {
             File.WriteAllText(configFile, original);
         }
-        Engine.Frame(Host.FRAME);
+        // The game has started once its switch list is in (or failed) and INIT_OK is sent.
+        initOk = false;
+        MessageDispatcher.AddListener(Events.INIT_OK, OnInitOk);
+        WaitFor(() => initOk);
+        MessageDispatcher.RemoveListener(Events.INIT_OK, OnInitOk);
         return new Host();
+    }
+
+    static void OnInitOk(IMessage message)
+    {
+        initOk = true;
     }
 
     /// <summary>
