@@ -1,18 +1,8 @@
 // Stand-in for the AnyThink (TopOn) ad SDK wrapper (ad networks are not rebuilt): logs what it would
 // show; a reward video is ready only after LoadRewardAd, and showing it uses it up.
-public class AnyThinkCom : AdNetworkStandIn
+public class AnyThinkCom : AdNetworkStandIn<AnyThinkCom>
 {
-    static AnyThinkCom instance;
     bool rewardLoaded;
-
-    public static AnyThinkCom GetInstance()
-    {
-        if (instance == null)
-        {
-            instance = new AnyThinkCom();
-        }
-        return instance;
-    }
 
     public void LoadBannerAd()
     {

@@ -1,17 +1,6 @@
 // Stand-in for the MyByteCode (CSJ) ad SDK wrapper (ad networks are not rebuilt): logs what it would show.
-public class MyByteCode : AdNetworkStandIn
+public class MyByteCode : AdNetworkStandIn<MyByteCode>
 {
-    static MyByteCode instance;
-
-    public static MyByteCode GetInstance()
-    {
-        if (instance == null)
-        {
-            instance = new MyByteCode();
-        }
-        return instance;
-    }
-
     public void LoadBannerExpress(string codeId, string width, string height)
     {
         Show("banner " + codeId + " " + width + "x" + height);
@@ -25,10 +14,5 @@ public class MyByteCode : AdNetworkStandIn
     public void LoadFullScreenVideoAd(string codeId)
     {
         Show("full-screen video " + codeId);
-    }
-
-    public void LoadRewardAd(string codeId)
-    {
-        PlayRewardVideo(codeId);
     }
 }
