@@ -27,7 +27,14 @@ public static class TestGame
         if (server == null)
         {
             server = new RewardServer(8642);
-            server.Start();
+            try
+            {
+                server.Start();
+            }
+            catch (System.Net.HttpListenerException)
+            {
+                // The stand-in started by hand already serves the port.
+            }
         }
         PlayerPrefs.DeleteAll();
         string original = File.ReadAllText(configFile);
