@@ -4,15 +4,10 @@ using Xunit;
 
 public class GameStartTests
 {
-    static string StartAndWaitForInitOk(string edits)
-    {
-        return TestGame.Capture(() => TestGame.Start(edits));
-    }
-
     [Fact]
     public void StartFetchesTheSwitchListAndSendsInitOk()
     {
-        string output = StartAndWaitForInitOk(null);
+        string output = TestGame.Capture(() => TestGame.Start());
 
         Assert.Contains("UIPanelStart Awake", output);
         Assert.Contains("\"rewardWeight\"", output);
@@ -25,7 +20,7 @@ public class GameStartTests
     [Fact]
     public void ServerDownStillSendsInitOkWithAnEmptyList()
     {
-        string output = StartAndWaitForInitOk("{\"switchUrl\":\"http://127.0.0.1:9/config/adw_switch.json\"}");
+        string output = TestGame.Capture(() => TestGame.Start("{\"switchUrl\":\"http://127.0.0.1:9/config/adw_switch.json\"}"));
 
         Assert.Contains("获取文件错误", output);
         Assert.Empty(AdwSwitchListEntity.GetInstance().list);
