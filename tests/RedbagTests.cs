@@ -121,7 +121,9 @@ public class RedbagTests
     {
         Host host = TestGame.Start();
 
-        host.Run("pref currentLevel " + level, "call PanelMain SetActive false", "open PanelMain", "wait 0.6");
+        host.Run("pref currentLevel " + level);
+        Host.Find("PanelMain").SetActive(false);
+        host.Run("open PanelMain", "wait 0.6");
 
         Assert.Equal("第" + next + "关", TestGame.Get<Text>("PanelMain/RewardRedbag/TextNextLevel2").text);
         Assert.Equal(remain, TestGame.Get<Text>("PanelMain/RewardRedbag/TextHintRemainLevel").text);
