@@ -9,6 +9,10 @@ public class RedbagTests
     {
         Host host = TestGame.Start();
 
+        // An envelope opened today: only the reward-level rule can open the panel.
+        host.Run("call UserData OpenRedBag 1", "pref currentLevel 6", "send LEVEL_START");
+        Assert.False(Host.Find("PanelRedbag").activeSelf);
+
         host.Run("pref currentLevel 5", "send LEVEL_START");
         Assert.True(Host.Find("PanelRedbag").activeSelf);
 
