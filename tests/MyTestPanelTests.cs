@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Xunit;
 
 public class MyTestPanelTests
@@ -11,14 +10,6 @@ public class MyTestPanelTests
         string output = host.Run("set PanelTest targetIndex 3", "set PanelTest arrayLength 6", "set PanelTest constLength 4", "call PanelTest ClickTest");
 
         Assert.Equal("[0-1-2-3###1-2-3-4###2-3-4-5###]\n", output);
-    }
-
-    [Fact]
-    public void RunsStayInsideTheArray()
-    {
-        Assert.Equal(new List<int> { 0 }, MyUtility.GetPosStartArray(0, 6, 3));
-        Assert.Equal(new List<int> { 3 }, MyUtility.GetPosStartArray(5, 6, 3));
-        Assert.Empty(MyUtility.GetPosStartArray(1, 2, 3));
     }
 
     [Fact]

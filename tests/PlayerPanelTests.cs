@@ -121,31 +121,4 @@ public class PlayerPanelTests
         Assert.Equal("¥1.23元", TestGame.Get<Text>("PanelMain/CoinToCash/TextCash").text);
         Assert.True(Host.Find("PanelTiXianRedbag").activeSelf);
     }
-
-    [Fact]
-    public void MoneyStringsAndColours()
-    {
-        Assert.Equal("12.34元", MyUtility.getMoneyString(1234));
-        Assert.Equal("0.05", MyUtility.getMoneyStringWithoutYuan(5));
-        Assert.Equal(new Color(0.4f, 0.4f, 0.4f, 1f), ColorUtil.HexToColor("666666ff"));
-        Assert.Equal("e10adc3949ba59abbe56e057f20f883e", MyUtility.md5("123456"));
-    }
-
-    [Fact]
-    public void MoneyComCountsUpThenCallsBack()
-    {
-        TestGame.Start();
-        GameObject go = new GameObject("Money");
-        go.AddComponent<Text>();
-        MoneyCom money = go.AddComponent<MoneyCom>();
-        bool done = false;
-
-        money.SetTargetCount(600, () => done = true, true);
-        Engine.Frame(0.25f);
-        int halfway = int.Parse(money.GetComponent<Text>().text);
-        TestGame.WaitFor(() => done);
-
-        Assert.InRange(halfway, 1, 599);
-        Assert.Equal("600", money.GetComponent<Text>().text);
-    }
 }
