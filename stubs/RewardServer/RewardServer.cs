@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 public class RewardServer
 {
     const int PAGE_SIZE = 10;
+    const string SALT = "YOUR_CPA_TOKEN_SALT";
     static readonly Dictionary<string, string> taskDescs = new Dictionary<string, string>
     {
         { "6000", "每日签到" }, { "6001", "新用户" }, { "6010", "闯关" }
@@ -23,7 +24,6 @@ public class RewardServer
     static readonly int[] withdrawAmounts = { 30, 1000, 5000 };
 
     readonly HttpListener listener = new HttpListener();
-    readonly string salt;
     readonly string dataFolder = AppContext.BaseDirectory;
     readonly Dictionary<string, User> usersByCode = new Dictionary<string, User>();
     readonly Dictionary<string, Func<User, JsonObject, JsonNode>> routes;
@@ -48,9 +48,8 @@ public class RewardServer
         public Refusal(int code, string text) : base(text) { this.code = code; }
     }
 
-    public RewardServer(int port, string salt = "YOUR_CPA_TOKEN_SALT")
+    public RewardServer(int port)
     {
-        this.salt = salt;
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         routes = new Dictionary<string, Func<User, JsonObject, JsonNode>>
         {
@@ -78,11 +77,6 @@ public class RewardServer
     {
         listener.Start();
         Task.Run(Loop);
-    }
-
-    public void Stop()
-    {
-        listener.Close();
     }
 
     async Task Loop()
@@ -320,7 +314,7 @@ public class RewardServer
         {
             deviceId = Str(device, "androidId");
         }
-        string expected = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(deviceId + Str(request, "type") + salt)));
+        string expected = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(deviceId + Str(request, "type") + SALT)));
         bool valid = expected == Str(request, "token");
         return new JsonObject { ["code"] = valid ? 0 : 1, ["msg"] = valid ? "ok" : "token error" };
     }

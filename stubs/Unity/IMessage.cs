@@ -3,6 +3,5 @@ namespace com.ootii.Messages
 {
     public interface IMessage
     {
-        string Type { get; }
     }
 }

@@ -3,11 +3,5 @@ namespace com.ootii.Messages
 {
     public class Message : IMessage
     {
-        public string Type { get; private set; }
-
-        public Message(string type)
-        {
-            Type = type;
-        }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for ootii's com.ootii.Messages dispatcher (not on these machines): listeners by message
-// type; a message with no delay reaches them at once, a delayed one after that many seconds of game time.
+// type; a message reaches them at once (every caller sends it with no delay).
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace com.ootii.Messages
 {
@@ -30,16 +29,11 @@ namespace com.ootii.Messages
 
         public static void SendMessage(string rType, float rDelay)
         {
-            if (rDelay > 0)
-            {
-                Engine.Delay(rDelay, () => SendMessage(rType, 0));
-                return;
-            }
             if (!listeners.ContainsKey(rType))
             {
                 return;
             }
-            Message message = new Message(rType);
+            Message message = new Message();
             foreach (MessageHandler handler in listeners[rType].ToArray())
             {
                 handler(message);
