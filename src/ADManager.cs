@@ -11,10 +11,11 @@ public class ADManager
 	public static int TYPE_MD = 4;
 	public static int TYPE_KS = 5;
 	/// <summary>
-	/// -1 means not yet resolved. The Show methods overwrite this shared field on every call, so
-	/// HideBanner acts on whichever network was picked last, for any ad kind.
+	/// -1 means not yet resolved. The Show methods overwrite this shared field on every call.
 	/// </summary>
 	public static int type = -1;
+	// The network ShowBanner last picked, so HideBanner hides that banner whatever ad came after.
+	static int bannerType = -1;
 	
 	public static int getType()
 	{
@@ -58,6 +59,7 @@ public class ADManager
 		{
 			type = GetBottomBannerType();
 		}	
+		bannerType = type;
 
 		// Default: TYPE_CSJ 穿山甲
 		string codeId = Config.GetConfig("csjBannerID", "");
@@ -97,11 +99,11 @@ public class ADManager
 			return;
 		}
 		
-		if(getType()==TYPE_GDT)
+		if(bannerType==TYPE_GDT)
 		{
 			GDTCom.GetInstance().HideBannerExpress();
 		}
-		else if(getType()==TYPE_JOOMOB)
+		else if(bannerType==TYPE_JOOMOB)
 		{
 			JooMobCom.GetInstance().HideBannerExpress();
 		}

@@ -38,6 +38,17 @@ public class AdTests
     }
 
     [Fact]
+    public void HideBannerHidesTheBannerShownAfterAnotherNetworksVideo()
+    {
+        Host host = TestGame.Start();
+        UseSwitchList("[{\"key\":2,\"bannerWeight\":10},{\"key\":5,\"rewardWeight\":10}]");
+
+        string output = host.Run("call ADManager ShowBanner", "call ADManager ShowRewardVideo \"\" 1 ok", "call ADManager HideBanner");
+
+        Assert.Contains("GDTCom: banner hidden", output);
+    }
+
+    [Fact]
     public void NoWeightsMeansCsj()
     {
         TestGame.Start();
