@@ -152,9 +152,9 @@ public class UIPanelSignLocal : MonoBehaviour
 
 
         signNum = GetSignNum();
-        // Resets after all seven days are claimed, or when more than one full day has passed (two
-        // or more days), which ends the streak.
-        if (signNum >= 7 || day.Days > 1)
+        // Resets the day after all seven days are claimed, or when more than one full day has passed
+        // (two or more days), which ends the streak.
+        if ((signNum >= 7 && !IsOneDay(signData, today)) || day.Days > 1)
         {
             return true;
         }

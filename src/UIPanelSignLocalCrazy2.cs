@@ -131,7 +131,7 @@ public class UIPanelSignLocalCrazy2 : MonoBehaviour
     public void OnBtnGetRewordClick()
     {
         // signNum indexes the reward table, so it must stay below arrayDayReard.Length (7).
-        // NeedClean resets it once it reaches 7.
+        // NeedClean resets it the day after it reaches 7; until then the button is locked.
         UserData.AddTotalScore(arrayDayReard[signNum]);
         signNum++;
         signData = today;
@@ -173,7 +173,8 @@ public class UIPanelSignLocalCrazy2 : MonoBehaviour
         // days, so a gap of 1 day 23 hours still keeps the streak.
         TimeSpan ts3 = ts1.Subtract(ts2).Duration();
         signNum = GetSignNum();
-        if (signNum >= 7 || ts3.Days > 1)
+        // A finished week is cleared the day after its last claim, so that claim keeps today's lock.
+        if ((signNum >= 7 && !IsOneDay(signData, today)) || ts3.Days > 1)
         {
             return true;
         }

@@ -55,6 +55,21 @@ public class PlayerPanelTests
         Assert.False(Host.Find("PanelSign").activeSelf);
     }
 
+    [Theory]
+    [InlineData("PanelSign")]
+    [InlineData("PanelSignCrazy2")]
+    public void SignSeventhDayLocksUntilTomorrow(string panel)
+    {
+        Host host = TestGame.Start();
+        host.Run("pref signNum 6");
+        PlayerPrefs.SetString("signData", DateTime.Now.AddDays(-1).ToString());
+
+        host.Run("open " + panel, "call " + panel + " OnBtnGetRewordClick", "call " + panel + " ClickClose", "open " + panel);
+
+        Assert.Equal(1800, UserData.GetTotalScore());
+        Assert.False(TestGame.Get<Button>(panel + "/BtnSign").interactable);
+    }
+
     [Fact]
     public void SignCrazy2ClaimsAndRefreshesItsScore()
     {
