@@ -73,6 +73,10 @@ public class UIPanelSignLocal : MonoBehaviour
         {
             btnSign.interactable = false;
         }
+        else
+        {
+            btnSign.interactable = true;
+        }
 
         InitData();
     }

@@ -74,8 +74,8 @@ public class UIPanelSignLocalCrazy2 : MonoBehaviour
         signData = DateTime.Parse(GetSignData());
 
         
-        // A claim earlier on the same calendar day disables the button. The button is never set
-        // interactable again here, so that is left to the prefab state.
+        // A claim earlier on the same calendar day disables the button; on any other day it is
+        // enabled again.
         if (IsOneDay(signData, today))
         {
             btnSign.interactable = false;
@@ -84,9 +84,11 @@ public class UIPanelSignLocalCrazy2 : MonoBehaviour
         }
         else
         {
+            btnSign.interactable = true;
             btnSign.GetComponentInChildren<Text>().text = "立即领取";
         }
         InitData();
+        MessageDispatcher.RemoveListener(Events.SCORE_CHANGED, OnEventScoreChanged);
         MessageDispatcher.AddListener(Events.SCORE_CHANGED, OnEventScoreChanged);
     }
 
@@ -137,8 +139,8 @@ public class UIPanelSignLocalCrazy2 : MonoBehaviour
         signData = today;
         SetSignData(signData);
         SetSignNum(signNum);
-        // OnEnable is called again to redraw the button and items. It also adds the score listener
-        // a second time without removing the first.
+        // OnEnable is called again to redraw the button and items; it swaps the score listener for
+        // a single new one.
         OnEnable();
         ADManager.ShowFullVideo();
         
