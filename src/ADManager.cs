@@ -200,8 +200,8 @@ public class ADManager
 			AnyThinkCom.GetInstance().paramRewardInt = type;
 			AnyThinkCom.GetInstance().paramRewardString = strParam;
 			
-			bool suceess = AnyThinkCom.GetInstance().isReady();
-			if (suceess) {
+			bool success = AnyThinkCom.GetInstance().isReady();
+			if (success) {
 				// 播放已缓存好的广告
 				AnyThinkCom.GetInstance().ShowRewardVideo();
 			} else {

@@ -14,7 +14,7 @@ public class CSSendUtil
     /// </summary>
     static OSInfo osInfo;
 
-    private const string slot= "YOUR_CPA_TOKEN_SALT";
+    private const string salt= "YOUR_CPA_TOKEN_SALT";
 
     //jh-激活  zc-注册 hx-核心
     public const string TYPE_JH = "jh";
@@ -50,16 +50,16 @@ public class CSSendUtil
         
         // Token = uppercase MD5 of (device id + type + salt). The server has to rebuild it in this
         // exact order and case.
-        sendInfo.token= MyUtility.md5(deviceId + type + slot).ToUpper();
-        string josnStr = LitJson.JsonMapper.ToJson(sendInfo);
-        Debug.Log("SendInfo josnStr:"+ josnStr);
-        MyHttpClient.Post(Config.GetConfig("cpaUrl", URL), josnStr, delegate (string ret, string result) {
+        sendInfo.token= MyUtility.md5(deviceId + type + salt).ToUpper();
+        string jsonStr = LitJson.JsonMapper.ToJson(sendInfo);
+        Debug.Log("SendInfo jsonStr:"+ jsonStr);
+        MyHttpClient.Post(Config.GetConfig("cpaUrl", URL), jsonStr, delegate (string ret, string result) {
             // The callback is treated as a success when the first argument is empty. Any other
             // value skips parsing, so failures are silent here.
             if (ret.Equals(""))
             {
-                CSSendInfoReponse reponse = LitJson.JsonMapper.ToObject<CSSendInfoReponse>(result);
-                Debug.LogFormat("CSSendInfoReponse code={0} msg={1}", reponse.code, reponse.msg);
+                CSSendInfoReponse response = LitJson.JsonMapper.ToObject<CSSendInfoReponse>(result);
+                Debug.LogFormat("CSSendInfoReponse code={0} msg={1}", response.code, response.msg);
             }
         });
     }
