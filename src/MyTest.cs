@@ -63,7 +63,7 @@ public class MyTest : MonoBehaviour
         GameObject canvas = GameObject.Find("Canvas");
         // Parenting to the Canvas keeps the animation inside the UI hierarchy. This needs an
         // object named "Canvas" in the scene, or Find returns null and this line throws.
-        GameObject go = Instantiate(prefabGoldAddAni1,canvas.transform) as GameObject;
+        GameObject go = Instantiate(prefabGoldAddAni1,canvas.transform);
         GoldAddAni1 goldAddAni1 = go.GetComponent<GoldAddAni1>();
         goldAddAni1.transTarget = GameObject.Find("Canvas/Button").transform;
         // Runs when the animation reports that it finished. Here it only logs.
@@ -80,7 +80,7 @@ public class MyTest : MonoBehaviour
     public void ClickTest2()
     {
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject go = Instantiate(prefabGoldAddAni2, canvas.transform) as GameObject;
+        GameObject go = Instantiate(prefabGoldAddAni2, canvas.transform);
         GoldAddAni2 goldAddAni2 = go.GetComponent<GoldAddAni2>();
         goldAddAni2.transStart = transStart;
         goldAddAni2.transTarget = GameObject.Find("Canvas/Button1").transform;
@@ -96,7 +96,7 @@ public class MyTest : MonoBehaviour
     public void ClickTest3()
     {
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject go = Instantiate(prefabGoldAddAni2Min, canvas.transform) as GameObject;
+        GameObject go = Instantiate(prefabGoldAddAni2Min, canvas.transform);
         GoldAddAni2 goldAddAni2 = go.GetComponent<GoldAddAni2>();
         goldAddAni2.transStart = transStart;
         goldAddAni2.transTarget = GameObject.Find("Canvas/Button1").transform;

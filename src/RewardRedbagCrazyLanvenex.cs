@@ -118,15 +118,15 @@ public class RewardRedbagCrazyLanvenex : MonoBehaviour
         else if (cashCount > 6000 && cashCount <= 9000) //6.0-9.0 必定领取50-100次
         {
             // The int overload of Random.Range excludes its maximum, so this gives 50 to 99.
-            return (int) UnityEngine.Random.Range(50, 100);
+            return UnityEngine.Random.Range(50, 100);
         }
         else if (cashCount > 3000 && cashCount <= 6000) // 3-6 必定领取200-300次
         {
-            return (int) UnityEngine.Random.Range(200, 300);
+            return UnityEngine.Random.Range(200, 300);
         }
         else if (cashCount >= 0 && cashCount <= 3000) // 0-3 必定领取400-500次 
         {
-            return (int) UnityEngine.Random.Range(400, 500);
+            return UnityEngine.Random.Range(400, 500);
         }
 
         return 0;

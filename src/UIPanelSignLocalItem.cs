@@ -37,12 +37,12 @@ public class UIPanelSignLocalItem : MonoBehaviour
         {
             case 0:
                 textHint.text = "未领取";
-                (transform.Find("Text/Image")).gameObject.SetActive(false);
+                transform.Find("Text/Image").gameObject.SetActive(false);
                 break;
             case 1:
                 textHint.text = "已领取";
                 GetComponent<Image>().color = ColorUtil.HexToColor("666666ff");
-                (transform.Find("Text/Image")).gameObject.SetActive(true);
+                transform.Find("Text/Image").gameObject.SetActive(true);
                 break;
             default:
                 

@@ -44,8 +44,7 @@ public class UIPanelTiXian : UIPanelBase
             return;
         }
 
-        var entity = _queryWithDrawEntity;
-        var isNewUser = entity.isNewUser;
+        var isNewUser = _queryWithDrawEntity.isNewUser;
     }
 
     private void OnEnable()
